@@ -1,0 +1,70 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Managed
+{
+	public partial class ManagedCameraSync : IDisposable
+	{
+		private unsafe ICamaraSync* camera;
+
+		private unsafe _st_camara_item* cameraItem;
+
+		private string uuid;
+
+		public unsafe ManagedCameraSync()
+		{
+		}
+
+		private void OnDestroy()
+		{
+			Uninit();
+		}
+
+		private void OnFinalize()
+		{
+			Uninit();
+		}
+
+		public void DisposeMe()
+		{
+			Uninit();
+		}
+
+		public unsafe void FreeItemList()
+		{
+			if (cameraItem != null)
+			{
+				while (true)
+				{
+					_st_camara_item* current = cameraItem;
+					_st_camara_item* toFree = current;
+					// Next is read before deleting, so a freed node is never touched; the loop
+					// leaves cameraItem null.
+					cameraItem = current->next;
+					Module1.delete(toFree);
+					if (cameraItem == null)
+					{
+						break;
+					}
+				}
+			}
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				Uninit();
+				return;
+			}
+			Uninit();
+		}
+
+		public void Dispose()
+		{
+			Dispose(disposing: true);
+			// Skips the finalizer, so Uninit does not run a second time.
+			GC.SuppressFinalize(this);
+		}
+	}
+}
