@@ -15,6 +15,13 @@ namespace Managed
 		{
 		}
 
+		private unsafe void Uninit()
+		{
+			FreeItemList();
+			Module1.delete(camera);
+			camera = null;
+		}
+
 		private void OnDestroy()
 		{
 			Uninit();
