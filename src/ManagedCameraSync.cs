@@ -13,6 +13,12 @@ namespace Managed
 
 		public unsafe ManagedCameraSync()
 		{
+			camera = ICamaraSync.Create();
+		}
+
+		~ManagedCameraSync()
+		{
+			Dispose(disposing: false);
 		}
 
 		private unsafe void Uninit()

@@ -8,8 +8,12 @@ namespace Managed
 		public _st_camara_item* next;
 	}
 
-	public struct ICamaraSync
+	public unsafe struct ICamaraSync
 	{
+		public static ICamaraSync* Create()
+		{
+			return (ICamaraSync*)NativeMemory.AllocZeroed((nuint)sizeof(ICamaraSync));
+		}
 	}
 
 	internal static unsafe class Module1

@@ -17,9 +17,18 @@ unsafe
 	sync.FreeItemList();
 	failed += Items(sync) == null ? 0 : 1;
 	sync.Dispose();
+
+	sync = new ManagedCameraSync();
+	var camera = Camera(sync);
+	sync.Dispose();
+	sync.DisposeMe();
+	failed += camera != null && Camera(sync) == null ? 0 : 1;
 }
-Console.WriteLine($"{1 - failed} passed, {failed} failed");
+Console.WriteLine($"{2 - failed} passed, {failed} failed");
 return failed;
 
 [UnsafeAccessor(UnsafeAccessorKind.Field, Name = "cameraItem")]
 static extern unsafe ref _st_camara_item* Items(ManagedCameraSync sync);
+
+[UnsafeAccessor(UnsafeAccessorKind.Field, Name = "camera")]
+static extern unsafe ref ICamaraSync* Camera(ManagedCameraSync sync);
