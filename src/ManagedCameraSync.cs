@@ -50,11 +50,10 @@ namespace Managed
 				while (true)
 				{
 					_st_camara_item* current = cameraItem;
-					_st_camara_item* toFree = current;
 					// Next is read before deleting, so a freed node is never touched; the loop
 					// leaves cameraItem null.
 					cameraItem = current->next;
-					Module1.delete(toFree);
+					Module1.delete(current);
 					if (cameraItem == null)
 					{
 						break;
